@@ -1439,8 +1439,8 @@ public class GameController
 	}
 
 	/// <summary>
-	/// Marks the first unshown rate prompt that matches this mission. willAutoShowRateDialog is
-	/// always left false here.
+	/// Marks the first unshown rate prompt that matches this mission and sets willAutoShowRateDialog
+	/// for it.
 	/// </summary>
 	public static void checkShoShowRateDialog(int mission)
 	{
@@ -1449,6 +1449,7 @@ public class GameController
 		{
 			if (GameController.rateHintMissionList[i] == mission && !GameData.hasMissionRateList[i])
 			{
+				GameController.willAutoShowRateDialog = true;
 				GameData.hasMissionRateList[i] = true;
 				break;
 			}

@@ -71,6 +71,7 @@ public class P_UIUnlockBuyDialog : UIDialogBase {
 	public override void show() {
 		base.show();
 		refreshTitle();
+		refreshicon();
 	}
 	
 	void  refreshicon (){
@@ -136,8 +137,8 @@ public class P_UIUnlockBuyDialog : UIDialogBase {
 	
 	public void UnlockDestoryShowDialog(UIEventListener.VoidDelegate e){
 		
-		// Cancelbt is not removed here, so a callback added by showDialog stays on it.
 		RemoveBtnDelegateEvent(uiGetter.btUnlock_Buy, e);
 		RemoveBtnDelegateEvent(uiGetter.btLater, e);
+		RemoveBtnDelegateEvent(uiGetter.Cancelbt, e);
 	}
 }

@@ -37,6 +37,7 @@ public class UIChapter : UIBase
 		AddBtnDelegateEvent(uiGetter.btLastChapter, OnClick);
 		AddBtnDelegateEvent(uiGetter.btNextChapter, OnClick);
 		AddBtnDelegateEvent(uiGetter.bkbutton, OnClick);
+		AddBtnDelegateEvent(uiGetter.btBack, OnClick);
 		
 		for(int i=0;i<uiGetter.missionItems.Length;i++){
 			AddBtnDelegateEvent(uiGetter.missionItems[i].btMission, OnClick);
@@ -49,6 +50,7 @@ public class UIChapter : UIBase
         RemoveBtnDelegateEvent(uiGetter.btLastChapter, OnClick);
 		RemoveBtnDelegateEvent(uiGetter.btNextChapter, OnClick);
 		RemoveBtnDelegateEvent(uiGetter.bkbutton, OnClick);
+		RemoveBtnDelegateEvent(uiGetter.btBack, OnClick);
 		
 		for(int i=0;i<uiGetter.missionItems.Length;i++){
 			RemoveBtnDelegateEvent(uiGetter.missionItems[i].btMission, OnClick);

@@ -1,0 +1,5 @@
+public enum AudioType
+{
+	MENU,
+	GET_MONEY
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class P_UIUpgradeGetter : MonoBehaviour
+{
+	public MyButton btBack;
+	public UILabel txtTitle;
+}

@@ -1,0 +1,6 @@
+public enum QualityLevel
+{
+	LOW,
+	MIDDLE,
+	HIGH
+}

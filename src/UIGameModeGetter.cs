@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class UIGameModeGetter : MonoBehaviour
+{
+	public MyButton btCareer;
+	public MyButton btEndlessG;
+	public MyButton btEndlessH;
+	public MyButton btEndlessGH;
+}
