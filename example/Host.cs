@@ -15,7 +15,7 @@ public static class Host
 	/// <summary>The game quit, or a gameplay scene this program does not hold was loaded.</summary>
 	public static bool ended
 	{
-		get { return EngineHost.hasQuit || Application.loadedLevel > GameController.RocketCarportUnlockedMission; }
+		get { return EngineHost.hasQuit || Application.loadedLevel >= GameController.SCENE_HIGH_WAY; }
 	}
 
 	public static void Start()

@@ -40,6 +40,9 @@ public class GarageTests
 		Game.Tap("btUpgradeCar");
 		Assert.Equal("Upgrade the car", P_UIUpgrade.instance.uiGetter.txtTitle.text);
 		Assert.True(P_CarSwitcher.Instance.cars[0].activeSelf);
+		GameController.loadMenuScene();
+		Assert.Equal(new[] { 2, 0, 1 }, Game.Levels(1));
+		Assert.Same(UIMainMenu.instance, Game.Current);
 	}
 
 	[Fact]

@@ -16,7 +16,7 @@ public class MenuTests
 		Assert.Null(Game.Current);
 		Host.Wait(Platform.lanuchWaitTime);
 		Assert.Same(UIMainMenu.instance, Game.Current);
-		Assert.False(Platform.isFakeLoadingShowing);
+		Assert.False(Platform.isFakeLoadingShowing || Platform.isFeatureScreenShowing);
 		Assert.Equal("1234", UIHead.instance.uiGetter.txtMoney.text);
 		Assert.True(UIHead.instance.uiGetter.gameObject.activeInHierarchy);
 		Assert.True(AudioController.instance.musicSource.isPlaying);
@@ -41,11 +41,13 @@ public class MenuTests
 	public void TheMainMenuOpensItsScreensAndTheDailyBonusOnlyWhenDue()
 	{
 		Game.Menu();
-		foreach (string button in new[] { "btPlay", "btStore", "btSetting", "btDailyBonus" })
+		string[] buttons = { "btPlay", "btStore", "btSetting", "btDailyBonus" };
+		UIBase[] screens = { UIGameMode.instance, UIStore.instance, UISetting.instance, UIDailyBonus.instance };
+		for (int i = 0; i < buttons.Length; i++)
 		{
-			Game.Tap(button);
-			Assert.NotSame(UIMainMenu.instance, Game.Current);
-			Assert.True(Game.Current.gameObject.activeSelf);
+			Game.Tap(buttons[i]);
+			Assert.Same(screens[i], Game.Current);
+			Assert.True(screens[i].gameObject.activeSelf);
 			MonoInstance<UISwitcher>.instance.backToLastUI();
 		}
 		Assert.Equal(UISetting.ShowState.MENU_SETTING, UISetting.instance.showState);
