@@ -1,12 +1,16 @@
 using UnityEngine;
 
-/// <summary>Plays the menu music and the sounds, each muted while GameData turns it off.</summary>
+/// <summary>
+/// Plays the menu music and the sounds, each muted while GameData turns it off.
+/// </summary>
 public class AudioController : MonoInstance<AudioController>
 {
 	public AudioSource musicSource;
 	public AudioSource soundSource;
 
-	/// <summary>One clip per AudioType.</summary>
+	/// <summary>
+	/// One clip per AudioType.
+	/// </summary>
 	public AudioClip[] clips;
 
 	public void play(AudioType type)

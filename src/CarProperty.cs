@@ -1,4 +1,6 @@
-/// <summary>One car's upgrade levels gathered in one property.</summary>
+/// <summary>
+/// One car's upgrade levels gathered in one property.
+/// </summary>
 public class CarProperty
 {
 	public int carIndex;

@@ -1,4 +1,6 @@
-/// <summary>How UISwitcher.initUI brings in its first screen: at once, or revealed by the switch animation.</summary>
+/// <summary>
+/// How UISwitcher.initUI brings in its first screen: at once, or revealed by the switch animation.
+/// </summary>
 public enum CommonUISwitchAnimType
 {
 	NULL,

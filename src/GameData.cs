@@ -8,7 +8,9 @@ public class GameData
 {
 	public const int UNLOCK_ENDLESS_LV = 10;
 
-	/// <summary>The one price of the store's coin-paid upgrades.</summary>
+	/// <summary>
+	/// The one price of the store's coin-paid upgrades.
+	/// </summary>
 	public const int itemprice = 50000;
 
 	private const int EQUIPMENT_AMOUNTS = 5;
@@ -64,7 +66,9 @@ public class GameData
 		saveAllData();
 	}
 
-	/// <summary>Car 0 and gun 0 are owned from the start; everything else starts at nothing.</summary>
+	/// <summary>
+	/// Car 0 and gun 0 are owned from the start; everything else starts at nothing.
+	/// </summary>
 	private static void setFirstStartValues()
 	{
 		money = 0;
@@ -96,7 +100,9 @@ public class GameData
 		currentLimitedTimeOfferBoughtList = new bool[3];
 	}
 
-	/// <summary>Saves every value, or loads it with the value in memory as the default.</summary>
+	/// <summary>
+	/// Saves every value, or loads it with the value in memory as the default.
+	/// </summary>
 	private static void sync(bool save)
 	{
 		money = sync("money", money, save);

@@ -1,4 +1,6 @@
-/// <summary>The career is the default mode: UIChapter sets CAREER and loadNextScene reads DEFAULT.</summary>
+/// <summary>
+/// The career is the default mode: UIChapter sets CAREER and loadNextScene reads DEFAULT.
+/// </summary>
 public enum GameMode
 {
 	DEFAULT,

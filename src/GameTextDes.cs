@@ -1,4 +1,6 @@
-/// <summary>Game texts in the current language.</summary>
+/// <summary>
+/// Game texts in the current language.
+/// </summary>
 public class GameTextDes
 {
 	public static readonly GameTextDes Instance = new GameTextDes();

@@ -1,4 +1,6 @@
-/// <summary>One value a rocket; the value is the rocket's row in GameData.rocketLevelList.</summary>
+/// <summary>
+/// One value a rocket; the value is the rocket's row in GameData.rocketLevelList.
+/// </summary>
 public enum GreatWeaponType
 {
 	ROCKET_01,

@@ -1,6 +1,8 @@
 public class MathHelper
 {
-	/// <summary>A copy of one row of the array.</summary>
+	/// <summary>
+	/// A copy of one row of the array.
+	/// </summary>
 	public static T[] get2DArrayLine<T>(T[,] array, int line)
 	{
 		T[] row = new T[array.GetLength(1)];

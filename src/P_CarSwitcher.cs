@@ -1,6 +1,8 @@
 using UnityEngine;
 
-/// <summary>Shows one of the garage's car models.</summary>
+/// <summary>
+/// Shows one of the garage's car models.
+/// </summary>
 public class P_CarSwitcher : MonoBehaviour
 {
 	public static P_CarSwitcher Instance;

@@ -1,6 +1,8 @@
 using UnityEngine;
 
-/// <summary>The garage's upgrade screen for the car, the gun or the rocket.</summary>
+/// <summary>
+/// The garage's upgrade screen for the car, the gun or the rocket.
+/// </summary>
 public class P_UIUpgrade : UIBase
 {
 	public enum UIUpgradeType
@@ -17,7 +19,14 @@ public class P_UIUpgrade : UIBase
 
 	protected void Awake()
 	{
-		instance = this;
+		if (instance != null && instance != this)
+		{
+			Debug.LogWarning(instance.name + " instance should be singleton!");
+		}
+		else
+		{
+			instance = this;
+		}
 	}
 
 	protected override void internalCreateUI()

@@ -1,6 +1,8 @@
 using UnityEngine;
 
-/// <summary>Shows one of the garage's gun models (Instance) or rocket models (Instance2).</summary>
+/// <summary>
+/// Shows one of the garage's gun models (Instance) or rocket models (Instance2).
+/// </summary>
 public class P_WeaponSwitcher : MonoBehaviour
 {
 	public static P_WeaponSwitcher Instance;

@@ -13,12 +13,16 @@ public class Platform
 	private const string FULL_SCREEN_SMALL = "full_screen_small";
 	private const string FEATURE_VIEW = "feature_view";
 
-	/// <summary>Coins of billing ids 0 to 5; ids 6 to 8 are the upgrade packs.</summary>
+	/// <summary>
+	/// Coins of billing ids 0 to 5; ids 6 to 8 are the upgrade packs.
+	/// </summary>
 	public static int[] COINS_ADD = new int[] { 20000, 50000, 120000, 300000, 800000, 2000000 };
 
 	public static Platform instance = new Platform();
 
-	/// <summary>Seconds the launch splash stays before the menu opens.</summary>
+	/// <summary>
+	/// Seconds the launch splash stays before the menu opens.
+	/// </summary>
 	public static float lanuchWaitTime = 2f;
 	public static bool hasWaitFakeLoadingOver;
 	public static bool isFakeLoadingShowing = true;
@@ -33,7 +37,9 @@ public class Platform
 		set { PlayerPrefs.SetInt("lastClaimedDailyBonusDayNumber", value); }
 	}
 
-	/// <summary>When the next bonus falls due; before the first claim, long ago.</summary>
+	/// <summary>
+	/// When the next bonus falls due; before the first claim, long ago.
+	/// </summary>
 	public DateTime nextBonusDate
 	{
 		get { return new DateTime(long.Parse(PlayerPrefs.GetString("nextBonusDate", "0"))); }
@@ -131,7 +137,9 @@ public class Platform
 		RiseSdk.Instance.CloseBanner();
 	}
 
-	/// <summary>Takes the ads down and writes the saved values before the game quits.</summary>
+	/// <summary>
+	/// Takes the ads down and writes the saved values before the game quits.
+	/// </summary>
 	public static void quitGame()
 	{
 		RiseSdk.Instance.CloseAd(FULL_SCREEN_SMALL);

@@ -1,6 +1,9 @@
 using UnityEngine;
 
-/// <summary>The game's way to PlayerPrefs: every saved value goes through here.</summary>
+/// <summary>
+/// The int values that GameController and UIStore save and read, over PlayerPrefs. Platform and
+/// GameData.saveAllData use PlayerPrefs directly.
+/// </summary>
 public class PlayerPrefs1
 {
 	public static int GetInt(string key, int defaultValue)

@@ -1,4 +1,6 @@
-/// <summary>Gathers the row of levels of one car, gun or rocket into one property.</summary>
+/// <summary>
+/// Gathers the row of levels of one car, gun or rocket into one property.
+/// </summary>
 public class PropertyData
 {
 	public static CarProperty getAllCarProperty(int carIndex, int[] levels)

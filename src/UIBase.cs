@@ -113,7 +113,9 @@ public class UIBase : MonoBehaviour
 		uiDepth = depth;
 	}
 
-	/// <summary>Turns the colliders of the UI back on, so its buttons take taps.</summary>
+	/// <summary>
+	/// Turns the colliders of the UI back on, so its buttons take taps.
+	/// </summary>
 	public void acceptInput()
 	{
 		foreach (BoxCollider c in internalGetUIGetter().GetComponentsInChildren<BoxCollider>(true))

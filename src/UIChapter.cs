@@ -58,8 +58,8 @@ public class UIChapter : UIBase
 	}
 	
 	/// <summary>
-	/// bkbutton is not removed here. OnDisable normally runs before OnDestroy and has already
-	/// removed it.
+	/// bkbutton and btBack are not removed here. OnDisable normally runs before OnDestroy and has
+	/// already removed them.
 	/// </summary>
 	void OnDestroy(){
         RemoveBtnDelegateEvent(uiGetter.btLastChapter, OnClick);

@@ -11,7 +11,14 @@ public class UIGameMode : UIBase
 
 	protected void Awake()
 	{
-		instance = this;
+		if (instance != null && instance != this)
+		{
+			Debug.LogWarning(instance.name + " instance should be singleton!");
+		}
+		else
+		{
+			instance = this;
+		}
 	}
 
 	protected override void internalCreateUI()
@@ -40,6 +47,12 @@ public class UIGameMode : UIBase
 		uiGetter.btEndlessG.GetComponent<UIButton>().isEnabled = isUnlocked;
 		uiGetter.btEndlessH.GetComponent<UIButton>().isEnabled = isUnlocked;
 		uiGetter.btEndlessGH.GetComponent<UIButton>().isEnabled = isUnlocked;
+	}
+
+	public override void showImp()
+	{
+		base.showImp();
+		UIHead.instance.showImp();
 	}
 
 	public override void onButtonClick(MyButton bt)

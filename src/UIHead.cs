@@ -1,6 +1,8 @@
 using UnityEngine;
 
-/// <summary>The money bar that the menu screens share.</summary>
+/// <summary>
+/// The money bar that the menu screens share.
+/// </summary>
 public class UIHead : UIBase
 {
 	public UIHeadGetter uiGetter;
@@ -8,7 +10,14 @@ public class UIHead : UIBase
 
 	protected void Awake()
 	{
-		instance = this;
+		if (instance != null && instance != this)
+		{
+			Debug.LogWarning(instance.name + " instance should be singleton!");
+		}
+		else
+		{
+			instance = this;
+		}
 	}
 
 	protected override MonoBehaviour internalGetUIGetter()

@@ -12,7 +12,14 @@ public class UIMainMenu : UIBase
 
 	protected void Awake()
 	{
-		instance = this;
+		if (instance != null && instance != this)
+		{
+			Debug.LogWarning(instance.name + " instance should be singleton!");
+		}
+		else
+		{
+			instance = this;
+		}
 	}
 
 	protected override MonoBehaviour internalGetUIGetter()
@@ -30,7 +37,9 @@ public class UIMainMenu : UIBase
 		return !uiGetter.GetComponent<UIShowHideAnimBase>().isAnimating();
 	}
 
-	/// <summary>Shows the daily bonus button only while a bonus is due.</summary>
+	/// <summary>
+	/// Shows the daily bonus button only while a bonus is due.
+	/// </summary>
 	public void refreshTitle()
 	{
 		uiGetter.btDailyBonus.gameObject.SetActive(DateTime.Now >= Platform.instance.nextBonusDate);

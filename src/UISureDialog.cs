@@ -11,7 +11,14 @@ public class UISureDialog : UIDialogBase
 
 	protected void Awake()
 	{
-		instance = this;
+		if (instance != null && instance != this)
+		{
+			Debug.LogWarning(instance.name + " instance should be singleton!");
+		}
+		else
+		{
+			instance = this;
+		}
 	}
 
 	protected override MonoBehaviour internalGetUIGetter()

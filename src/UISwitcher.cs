@@ -50,6 +50,10 @@ public class UISwitcher : MonoInstance<UISwitcher>
 
 	public void backToLastUI()
 	{
+		if (uiStack.Count == 0)
+		{
+			return;
+		}
 		UIBase top = uiStack[uiStack.Count - 1];
 		uiStack.RemoveAt(uiStack.Count - 1);
 		top.hide();
@@ -60,7 +64,9 @@ public class UISwitcher : MonoInstance<UISwitcher>
 		}
 	}
 
-	/// <summary>The top of the stack; without dialogs, the top screen that is not a dialog.</summary>
+	/// <summary>
+	/// The top of the stack; without dialogs, the top screen that is not a dialog.
+	/// </summary>
 	public UIBase getCurrentUI(bool includeDialog)
 	{
 		for (int i = uiStack.Count - 1; i >= 0; i--)
@@ -73,7 +79,9 @@ public class UISwitcher : MonoInstance<UISwitcher>
 		return null;
 	}
 
-	/// <summary>Covers the screen with the switch animation, then loads the level.</summary>
+	/// <summary>
+	/// Covers the screen with the switch animation, then loads the level.
+	/// </summary>
 	public void loadScene(int level)
 	{
 		levelToLoad = level;

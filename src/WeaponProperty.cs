@@ -1,4 +1,6 @@
-/// <summary>One gun's or rocket's upgrade levels gathered in one property.</summary>
+/// <summary>
+/// One gun's or rocket's upgrade levels gathered in one property.
+/// </summary>
 public class WeaponProperty
 {
 	public int weaponIndex;

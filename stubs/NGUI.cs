@@ -19,13 +19,12 @@ public class UISprite : UIWidget
 {
 	public string spriteName;
 	public UIAtlas atlas;
-	public int width;
-	public int height;
 
+	/// <summary>
+	/// Sizes are not kept: nothing here draws.
+	/// </summary>
 	public void SetDimensions(int w, int h)
 	{
-		width = w;
-		height = h;
 	}
 }
 
@@ -44,16 +43,14 @@ public class UIButtonColor : MonoBehaviour
 	public enum State
 	{
 		Normal,
-		Hover,
-		Pressed,
 		Disabled
 	}
 
-	public State state;
-
+	/// <summary>
+	/// The state only tints the button, which nothing here draws.
+	/// </summary>
 	public void SetState(State state, bool instant)
 	{
-		this.state = state;
 	}
 }
 

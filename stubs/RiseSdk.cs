@@ -10,25 +10,20 @@ public class RiseSdk
 	/// <summary>Whether the ad network has an ad to fill; only a test changes it.</summary>
 	public bool hasAd = true;
 
-	public bool isInitialized;
-	public bool isBillingReady;
-
-	/// <summary>The banner's position, -1 while none shows.</summary>
-	public int bannerPos = -1;
-
 	/// <summary>The last store page the SDK opened (rating or more games).</summary>
 	public string openedPage;
 
 	private readonly HashSet<string> shownAds = new HashSet<string>();
 
+	/// <summary>
+	/// Neither the ads nor the billing need setting up here.
+	/// </summary>
 	public void Init()
 	{
-		isInitialized = true;
 	}
 
 	public void InitBilling()
 	{
-		isBillingReady = true;
 	}
 
 	/// <summary>No payment is ever made here: the purchase stays unpaid and nothing is raised.</summary>
@@ -61,14 +56,15 @@ public class RiseSdk
 		return shownAds.Contains(place);
 	}
 
+	/// <summary>
+	/// Banners are not kept: nothing here draws them.
+	/// </summary>
 	public void ShowBanner(int pos)
 	{
-		bannerPos = pos;
 	}
 
 	public void CloseBanner()
 	{
-		bannerPos = -1;
 	}
 
 	public void ShowMore()

@@ -43,10 +43,6 @@ namespace UnityEngine
 			{
 				EngineHost.DestroyObject((GameObject)obj);
 			}
-			else if (obj is Component)
-			{
-				EngineHost.DestroyComponent((Component)obj);
-			}
 		}
 
 		public static Object FindObjectOfType(Type type)
@@ -80,10 +76,6 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		internal bool isAsset;
 		internal bool activeSelfFlag = true;
-
-		public GameObject() : this("New Game Object")
-		{
-		}
 
 		public GameObject(string name)
 		{

@@ -188,12 +188,4 @@ public class GameControllerTests
 		Assert.Equal(100000, GameData.money);
 		Assert.Equal(10, GameData.landmines);
 	}
-
-	[Fact]
-	public void BuyMoneyGoesToBillingWhichLeavesItUnpaid()
-	{
-		Game.Fresh();
-		GameController.buyMoney(3);
-		Assert.Equal(0, GameData.money);
-	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -33,6 +34,7 @@ public class MenuTests
 		Assert.Same(UIMainMenu.instance, Game.Current);
 		Game.Menu(2);
 		Assert.Same(UIGameMode.instance, Game.Current);
+		Assert.True(UIHead.instance.uiGetter.gameObject.activeInHierarchy);
 		Host.Key(KeyCode.Escape);
 		Assert.Same(UIMainMenu.instance, Game.Current);
 	}
@@ -252,7 +254,17 @@ public class MenuTests
 	[Fact]
 	public void EscapeGoesBackClosesTheSmallAdAndExitsFromTheReadyMainMenu()
 	{
-		Game.Menu();
+		Game.Fresh();
+		Platform.hasWaitFakeLoadingOver = false;
+		Host.Start();
+		StringWriter log = new StringWriter();
+		TextWriter stderr = Console.Error;
+		Console.SetError(log);
+		Host.Key(KeyCode.Escape);
+		Console.SetError(stderr);
+		Assert.DoesNotContain("error:", log.ToString());
+		Host.Wait(Platform.lanuchWaitTime + 0.1f);
+		Assert.Same(UIMainMenu.instance, Game.Current);
 		Game.Tap("btPlay");
 		Host.Key(KeyCode.Escape);
 		Assert.Same(UIMainMenu.instance, Game.Current);
