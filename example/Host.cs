@@ -63,13 +63,13 @@ public static class Host
 	/// <summary>The current screen, the text of every shown label, models, music and what can be tapped.</summary>
 	public static string Print()
 	{
-		StringBuilder text = new StringBuilder();
-		UISwitcher switcher = MonoInstance<UISwitcher>.instance;
-		UIBase current = switcher == null ? null : switcher.getCurrentUI(true);
 		if (Platform.isFakeLoadingShowing)
 		{
 			return "screen: launch splash\n";
 		}
+		StringBuilder text = new StringBuilder();
+		UISwitcher switcher = MonoInstance<UISwitcher>.instance;
+		UIBase current = switcher == null ? null : switcher.getCurrentUI(true);
 		text.AppendLine("screen: " + (current == null ? "none" : current.name));
 		List<string> models = new List<string>();
 		foreach (GameObject go in Shown())

@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// The int values that GameController and UIStore save and read, over PlayerPrefs. Platform and
-/// GameData.saveAllData use PlayerPrefs directly.
+/// The int values that GameController, GameData and UIStore save and read, over PlayerPrefs.
+/// Platform keeps its daily-bonus days with PlayerPrefs directly, and PlayerPrefs.Save writes
+/// them all to the file.
 /// </summary>
 public class PlayerPrefs1
 {
