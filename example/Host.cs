@@ -7,12 +7,16 @@ using UnityEngine;
 
 public static class Host
 {
-	/// <summary>Half the width of the 1280-unit UI: what lies further to a side is off screen.</summary>
+	/// <summary>
+	/// Half the width of the 1280-unit UI: what lies further to a side is off screen.
+	/// </summary>
 	private const float HALF_UI_WIDTH = 640f;
 
 	private static bool hasPrefabs;
 
-	/// <summary>The game quit, or a gameplay scene this program does not hold was loaded.</summary>
+	/// <summary>
+	/// The game quit, or a gameplay scene this program does not hold was loaded.
+	/// </summary>
 	public static bool ended
 	{
 		get { return EngineHost.hasQuit || Application.loadedLevel >= GameController.SCENE_HIGH_WAY; }
@@ -38,7 +42,9 @@ public static class Host
 		}
 	}
 
-	/// <summary>Presses, releases and clicks the shown object of that name, then runs the frame.</summary>
+	/// <summary>
+	/// Presses, releases and clicks the shown object of that name, then runs the frame.
+	/// </summary>
 	public static bool Tap(string name)
 	{
 		GameObject target;
@@ -60,7 +66,9 @@ public static class Host
 		EngineHost.Step();
 	}
 
-	/// <summary>The current screen, the text of every shown label, models, music and what can be tapped.</summary>
+	/// <summary>
+	/// The current screen, the text of every shown label, models, music and what can be tapped.
+	/// </summary>
 	public static string Print()
 	{
 		if (Platform.isFakeLoadingShowing)
@@ -104,7 +112,9 @@ public static class Host
 		return text.ToString();
 	}
 
-	/// <summary>Active objects within the screen's width, depth first in scene order.</summary>
+	/// <summary>
+	/// Active objects within the screen's width, depth first in scene order.
+	/// </summary>
 	private static List<GameObject> Shown()
 	{
 		List<GameObject> shown = new List<GameObject>();
@@ -138,7 +148,9 @@ public static class Host
 		return shown;
 	}
 
-	/// <summary>Shown objects with an enabled collider, each by the shortest end of its path that no other has.</summary>
+	/// <summary>
+	/// Shown objects with an enabled collider, each by the shortest end of its path that no other has.
+	/// </summary>
 	private static Dictionary<string, GameObject> Tappables()
 	{
 		List<string> paths = new List<string>();

@@ -30,7 +30,9 @@ public static class Scenes
 		}
 	}
 
-	/// <summary>The assets that the screens load by their prefabName.</summary>
+	/// <summary>
+	/// The assets that the screens load by their prefabName.
+	/// </summary>
 	public static void RegisterPrefabs()
 	{
 		EngineHost.Build(() =>
@@ -181,7 +183,9 @@ public static class Scenes
 		Fill(u, 0);
 	}
 
-	/// <summary>What both the menu and the garage hold: the switcher with its curtain, the audio and the money bar.</summary>
+	/// <summary>
+	/// What both the menu and the garage hold: the switcher with its curtain, the audio and the money bar.
+	/// </summary>
 	private static void BuildCommon()
 	{
 		UISwitcher switcher = Obj("UISwitcher", null).AddComponent<UISwitcher>();
@@ -249,7 +253,9 @@ public static class Scenes
 		return screen;
 	}
 
-	/// <summary>A screen's UI that stands in the scene from the start.</summary>
+	/// <summary>
+	/// A screen's UI that stands in the scene from the start.
+	/// </summary>
 	private static T SceneUI<T>(UIBase screen) where T : MonoBehaviour, new()
 	{
 		T getter = Obj(screen.name + "UI", screen).AddComponent<T>();
@@ -257,7 +263,9 @@ public static class Scenes
 		return getter;
 	}
 
-	/// <summary>A prefab named as its screen, the getter's name without "Getter".</summary>
+	/// <summary>
+	/// A prefab named as its screen, the getter's name without "Getter".
+	/// </summary>
 	private static void Prefab<T>(Action<T> build, int arrayLength) where T : MonoBehaviour, new()
 	{
 		GameObject root = Obj(typeof(T).Name.Replace("Getter", ""), null);

@@ -54,7 +54,9 @@ public class UIButtonColor : MonoBehaviour
 	}
 }
 
-/// <summary>A disabled button turns its collider off, so taps no longer reach it.</summary>
+/// <summary>
+/// A disabled button turns its collider off, so taps no longer reach it.
+/// </summary>
 public class UIButton : UIButtonColor
 {
 	public string normalSprite;
@@ -116,7 +118,9 @@ public class UIButtonOffset : MonoBehaviour
 {
 }
 
-/// <summary>Reads the KEY,English table once; a missing key reads as itself.</summary>
+/// <summary>
+/// Reads the KEY,English table once; a missing key reads as itself.
+/// </summary>
 public static class Localization
 {
 	private static Dictionary<string, string> texts;

@@ -7,10 +7,14 @@ public class RiseSdk
 {
 	public static readonly RiseSdk Instance = new RiseSdk();
 
-	/// <summary>Whether the ad network has an ad to fill; only a test changes it.</summary>
+	/// <summary>
+	/// Whether the ad network has an ad to fill; only a test changes it.
+	/// </summary>
 	public bool hasAd = true;
 
-	/// <summary>The last store page the SDK opened (rating or more games).</summary>
+	/// <summary>
+	/// The last store page the SDK opened (rating or more games).
+	/// </summary>
 	public string openedPage;
 
 	private readonly HashSet<string> shownAds = new HashSet<string>();
@@ -26,7 +30,9 @@ public class RiseSdk
 	{
 	}
 
-	/// <summary>No payment is ever made here: the purchase stays unpaid and nothing is raised.</summary>
+	/// <summary>
+	/// No payment is ever made here: the purchase stays unpaid and nothing is raised.
+	/// </summary>
 	public void Pay(int billingId)
 	{
 		Debug.Log("RiseSdk: billing " + billingId + " unpaid");
@@ -78,7 +84,9 @@ public class RiseSdk
 	}
 }
 
-/// <summary>The SDK's callbacks to the game.</summary>
+/// <summary>
+/// The SDK's callbacks to the game.
+/// </summary>
 public class RiseSdkListener
 {
 	public static event System.Action<int, string> OnPaymentSuccessEvent;

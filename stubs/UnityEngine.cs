@@ -15,7 +15,9 @@ namespace UnityEngine
 
 		public virtual string name { get { return objectName; } set { objectName = value; } }
 
-		/// <summary>A destroyed object compares equal to null, as in the engine.</summary>
+		/// <summary>
+		/// A destroyed object compares equal to null, as in the engine.
+		/// </summary>
 		public static bool operator ==(Object a, Object b)
 		{
 			bool aIsNull = (object)a == null || a.destroyed;
@@ -144,7 +146,9 @@ namespace UnityEngine
 			components.Add(c);
 		}
 
-		/// <summary>Calls the named method, with the value when it takes one, on every script of this object.</summary>
+		/// <summary>
+		/// Calls the named method, with the value when it takes one, on every script of this object.
+		/// </summary>
 		public void SendMessage(string methodName, object value = null)
 		{
 			foreach (Component c in components.ToArray())
@@ -219,7 +223,9 @@ namespace UnityEngine
 		internal bool onEnableSent;
 		internal bool started;
 
-		/// <summary>Calls the named method of this script after the given seconds of game time.</summary>
+		/// <summary>
+		/// Calls the named method of this script after the given seconds of game time.
+		/// </summary>
 		public void Invoke(string methodName, float time)
 		{
 			EngineHost.invokes.Add(new KeyValuePair<float, Action>(Time.time + time, () =>
@@ -271,7 +277,9 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>This transform and every transform below it, depth first.</summary>
+		/// <summary>
+		/// This transform and every transform below it, depth first.
+		/// </summary>
 		internal List<Transform> Subtree()
 		{
 			List<Transform> all = new List<Transform> { this };
@@ -297,10 +305,14 @@ namespace UnityEngine
 		private static bool suspended;
 		internal static int pendingLevel = -1;
 
-		/// <summary>The host's part of Application.LoadLevel: builds the scene with the given number.</summary>
+		/// <summary>
+		/// The host's part of Application.LoadLevel: builds the scene with the given number.
+		/// </summary>
 		public static Action<int> sceneLoader;
 
-		/// <summary>Set once Application.Quit was called.</summary>
+		/// <summary>
+		/// Set once Application.Quit was called.
+		/// </summary>
 		public static bool hasQuit;
 
 		/// <summary>
@@ -324,7 +336,9 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Makes the object an asset that Resources.Load finds by name and Instantiate copies.</summary>
+		/// <summary>
+		/// Makes the object an asset that Resources.Load finds by name and Instantiate copies.
+		/// </summary>
 		public static void RegisterPrefab(string name, GameObject prefab)
 		{
 			foreach (Transform t in prefab.transform.Subtree())
@@ -345,7 +359,9 @@ namespace UnityEngine
 			Input.mouseDown = true;
 		}
 
-		/// <summary>Runs one frame: Start where due, Update, due Invokes, then a pending scene load.</summary>
+		/// <summary>
+		/// Runs one frame: Start where due, Update, due Invokes, then a pending scene load.
+		/// </summary>
 		public static void Step()
 		{
 			Time.time += Time.deltaTime;
@@ -423,7 +439,9 @@ namespace UnityEngine
 			return !mb.destroyed && mb.enabled && !mb.gameObject.isAsset && mb.gameObject.activeInHierarchy;
 		}
 
-		/// <summary>Sends Awake, OnEnable and OnDisable below the object as its activation now asks.</summary>
+		/// <summary>
+		/// Sends Awake, OnEnable and OnDisable below the object as its activation now asks.
+		/// </summary>
 		internal static void Refresh(GameObject root)
 		{
 			if (suspended || root.isAsset)
@@ -526,7 +544,9 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>The engine logs a script's exception and goes on with the frame.</summary>
+		/// <summary>
+		/// The engine logs a script's exception and goes on with the frame.
+		/// </summary>
 		internal static void Run(MethodInfo m, object target, object[] args)
 		{
 			try

@@ -53,7 +53,9 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
-		/// <summary>t is clamped to 0..1.</summary>
+		/// <summary>
+		/// t is clamped to 0..1.
+		/// </summary>
 		public static float Lerp(float from, float to, float t)
 		{
 			t = Math.Clamp(t, 0f, 1f);
@@ -65,7 +67,9 @@ namespace UnityEngine
 	{
 		private static readonly System.Random random = new System.Random();
 
-		/// <summary>The upper bound is excluded.</summary>
+		/// <summary>
+		/// The upper bound is excluded.
+		/// </summary>
 		public static int Range(int min, int max)
 		{
 			return min < max ? random.Next(min, max) : min;
@@ -77,7 +81,9 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>Game time: every frame the host runs adds one deltaTime.</summary>
+	/// <summary>
+	/// Game time: every frame the host runs adds one deltaTime.
+	/// </summary>
 	public static class Time
 	{
 		public static float deltaTime = 1f / EngineHost.FRAME_RATE;
@@ -91,7 +97,9 @@ namespace UnityEngine
 		Escape
 	}
 
-	/// <summary>Keys and the mouse button are down for the one frame after the host presses them.</summary>
+	/// <summary>
+	/// Keys and the mouse button are down for the one frame after the host presses them.
+	/// </summary>
 	public static class Input
 	{
 		internal static KeyCode? keyDown;
@@ -122,7 +130,9 @@ namespace UnityEngine
 
 		public static int loadedLevel { get; internal set; }
 
-		/// <summary>The scene loads at the end of the frame, through EngineHost.sceneLoader.</summary>
+		/// <summary>
+		/// The scene loads at the end of the frame, through EngineHost.sceneLoader.
+		/// </summary>
 		public static void LoadLevel(int level)
 		{
 			EngineHost.pendingLevel = level;
@@ -135,7 +145,9 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>The host may set the size; it starts as a 1280 x 720 screen.</summary>
+	/// <summary>
+	/// The host may set the size; it starts as a 1280 x 720 screen.
+	/// </summary>
 	public static class Screen
 	{
 		public static int width = 1280;
@@ -146,7 +158,9 @@ namespace UnityEngine
 	{
 		internal static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
 
-		/// <summary>Finds a registered prefab, or reads Resources/path.txt beside the program as a TextAsset.</summary>
+		/// <summary>
+		/// Finds a registered prefab, or reads Resources/path.txt beside the program as a TextAsset.
+		/// </summary>
 		public static Object Load(string path, Type type)
 		{
 			Object asset;
@@ -162,7 +176,9 @@ namespace UnityEngine
 			return type.IsInstanceOfType(asset) ? asset : null;
 		}
 
-		/// <summary>Drops the text assets read so far; registered prefabs stay.</summary>
+		/// <summary>
+		/// Drops the text assets read so far; registered prefabs stay.
+		/// </summary>
 		public static void UnloadUnusedAssets()
 		{
 			foreach (KeyValuePair<string, Object> pair in new List<KeyValuePair<string, Object>>(assets))
@@ -175,7 +191,9 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>Writes the log to standard error.</summary>
+	/// <summary>
+	/// Writes the log to standard error.
+	/// </summary>
 	public static class Debug
 	{
 		public static void Log(object message)
@@ -194,13 +212,17 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>Values kept as key=value lines in a file, read on first use and written by Save.</summary>
+	/// <summary>
+	/// Values kept as key=value lines in a file, read on first use and written by Save.
+	/// </summary>
 	public static class PlayerPrefs
 	{
 		private static string path = Path.Combine(AppContext.BaseDirectory, "playerprefs.txt");
 		private static Dictionary<string, string> values;
 
-		/// <summary>The stand-in's own: keep the values in another file from now on.</summary>
+		/// <summary>
+		/// The stand-in's own: keep the values in another file from now on.
+		/// </summary>
 		public static void UseFile(string file)
 		{
 			path = file;
@@ -269,7 +291,9 @@ namespace UnityEngine
 	{
 	}
 
-	/// <summary>Plays nothing aloud: it keeps which clip plays and whether it is muted.</summary>
+	/// <summary>
+	/// Plays nothing aloud: it keeps which clip plays and whether it is muted.
+	/// </summary>
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
@@ -290,7 +314,9 @@ namespace UnityEngine
 		public float length;
 	}
 
-	/// <summary>Named clips that play for their length in game time; the first is the default clip.</summary>
+	/// <summary>
+	/// Named clips that play for their length in game time; the first is the default clip.
+	/// </summary>
 	public class Animation : Behaviour
 	{
 		public List<AnimationState> clips = new List<AnimationState>();
@@ -319,7 +345,9 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>A straight line between two keys, held flat outside them.</summary>
+	/// <summary>
+	/// A straight line between two keys, held flat outside them.
+	/// </summary>
 	public class AnimationCurve
 	{
 		private float startTime;
@@ -342,7 +370,9 @@ namespace UnityEngine
 	{
 	}
 
-	/// <summary>Taps reach only objects whose collider is enabled.</summary>
+	/// <summary>
+	/// Taps reach only objects whose collider is enabled.
+	/// </summary>
 	public class BoxCollider : Behaviour
 	{
 	}

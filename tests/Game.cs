@@ -6,7 +6,9 @@ using Xunit;
 // The engine and the game keep static state, so tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Starts a test from a fresh save, in the scenes the start builds.</summary>
+/// <summary>
+/// Starts a test from a fresh save, in the scenes the start builds.
+/// </summary>
 static class Game
 {
 	public static UIBase Current
@@ -28,7 +30,9 @@ static class Game
 		EngineHost.hasQuit = false;
 	}
 
-	/// <summary>The menu scene with its first screen up.</summary>
+	/// <summary>
+	/// The menu scene with its first screen up.
+	/// </summary>
 	public static void Menu(int mainMenuOutMode = 0)
 	{
 		Fresh();
@@ -37,7 +41,9 @@ static class Game
 		Host.Wait(0.1f);
 	}
 
-	/// <summary>The garage, entered from the menu once unlockedMission reaches it.</summary>
+	/// <summary>
+	/// The garage, entered from the menu once unlockedMission reaches it.
+	/// </summary>
 	public static void Garage()
 	{
 		Menu();
@@ -46,7 +52,9 @@ static class Game
 		Host.Wait(1);
 	}
 
-	/// <summary>Runs frames for the given seconds and returns each scene seen, in order.</summary>
+	/// <summary>
+	/// Runs frames for the given seconds and returns each scene seen, in order.
+	/// </summary>
 	public static List<int> Levels(float seconds)
 	{
 		List<int> levels = new List<int> { Application.loadedLevel };

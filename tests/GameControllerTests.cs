@@ -1,7 +1,9 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The GameController rules the whole game calls, through the real GameData.</summary>
+/// <summary>
+/// The GameController rules the whole game calls, through the real GameData.
+/// </summary>
 public class GameControllerTests
 {
 	[Fact]

@@ -1,7 +1,9 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The garage scene's jobs.</summary>
+/// <summary>
+/// The garage scene's jobs.
+/// </summary>
 public class GarageTests
 {
 	[Fact]

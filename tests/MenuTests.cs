@@ -3,7 +3,9 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The menu scene's jobs, tapped through as a player would.</summary>
+/// <summary>
+/// The menu scene's jobs, tapped through as a player would.
+/// </summary>
 public class MenuTests
 {
 	[Fact]

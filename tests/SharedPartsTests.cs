@@ -3,7 +3,9 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The dialogs and parts the screens share.</summary>
+/// <summary>
+/// The dialogs and parts the screens share.
+/// </summary>
 public class SharedPartsTests
 {
 	[Fact]
