@@ -120,7 +120,9 @@ public class P_UICarport : UIBase {
 		RemoveBtnDelegateEvent(uiGetter.btUpgradeGun, CarportClick);
 		RemoveBtnDelegateEvent(uiGetter.btUpgradeRocket, CarportClick);
 		
-		instance = null;
+		if(instance == this) {
+			instance = null;
+		}
 	}
 	
 	public override void show(){

@@ -57,7 +57,9 @@ public class P_UIUnlockBuyDialog : UIDialogBase {
 	}
 
 	protected void OnDestroy() {
-		instance = null;
+		if(instance == this) {
+			instance = null;
+		}
 	}
 
 	private void refreshTitle() {

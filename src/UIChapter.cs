@@ -68,7 +68,9 @@ public class UIChapter : UIBase
 		for(int i=0;i<uiGetter.missionItems.Length;i++){
 			RemoveBtnDelegateEvent(uiGetter.missionItems[i].btMission, OnClick);
 		}
-        instance = null;
+        if(instance==this){
+            instance = null;
+        }
 	}
 	
 	/// <summary>

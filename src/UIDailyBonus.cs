@@ -28,10 +28,9 @@ public class UIDailyBonus : UIBase
 		GameObject obj = creator.createUI(this.transform, prefabName);
 		if(obj!=null){
 			uiGetter = obj.GetComponent<UIDailyBonusGetter>();
+			obj.transform.localPosition = Vector3.zero;
+			obj.transform.localScale = Vector3.one;
 		}
-		// obj is used here without a null check, so a missing prefab throws at this point.
-		obj.transform.localPosition = Vector3.zero;
-		obj.transform.localScale = Vector3.one;
 	}
 	
 	protected override MonoBehaviour internalGetUIGetter ()
@@ -72,7 +71,9 @@ public class UIDailyBonus : UIBase
 	
 	protected void OnDestroy()
 	{
-		instance = null;
+		if(instance==this){
+			instance = null;
+		}
 	}
 	
 	private void setBonusDayPos(Transform posHolder, GameObject ojDayContanier)

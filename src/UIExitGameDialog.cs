@@ -63,7 +63,9 @@ public class UIExitGameDialog : UIDialogBase
 	}
 
     protected void OnDestroy(){
-        instance = null;
+        if(instance==this){
+            instance = null;
+        }
     }
 	/// <summary>
 	/// Platform callback after the ad closes. It switches to the no-ad layout only while the dialog

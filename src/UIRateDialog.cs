@@ -26,11 +26,9 @@ public class UIRateDialog : UIDialogBase
         if (ui != null)
         {
             uiGetter = ui.GetComponent<UIRateDialogGetter>();
+            ui.transform.localPosition = Vector3.zero;
+            ui.transform.localScale = Vector3.one;
         }
-        // Runs even when createUI returned null, so a missing prefab throws here rather than being
-        // skipped.
-        ui.transform.localPosition = Vector3.zero;
-        ui.transform.localScale = Vector3.one;
     }
 
     protected override MonoBehaviour internalGetUIGetter()
@@ -67,6 +65,9 @@ public class UIRateDialog : UIDialogBase
     }
     protected void OnDestroy()
     {
-        instance = null;
+        if (instance == this)
+        {
+            instance = null;
+        }
     }
 }

@@ -125,7 +125,9 @@ public class UISetting : UIBase
 		
 	}
 	protected void OnDestroy() {
-		instance = null;
+		if (instance == this) {
+			instance = null;
+		}
 	}
 	
 	/// <summary>

@@ -53,10 +53,10 @@ public class UIStore : UIBase {
         if (ui != null)
         {
             uiGetter = ui.GetComponent<UIStoreGetter>();
+            // Pushed back on z so the store sits in its own depth layer.
+            ui.transform.localPosition = new Vector3(0,0,-35f);
+            ui.transform.localScale = Vector3.one;
         }
-        // Pushed back on z so the store sits in its own depth layer.
-        ui.transform.localPosition = new Vector3(0,0,-35f);
-        ui.transform.localScale = Vector3.one;
        
         // Closed then reopened so the banner always sits at the top here.
         Platform.instance.CloseBanner();
@@ -175,7 +175,10 @@ public class UIStore : UIBase {
 
 	protected void OnDestroy()
 	{
-		instance = null;
+		if (instance == this)
+		{
+			instance = null;
+		}
         RiseSdkListener.OnPaymentSuccessEvent -= PaySuccess;
 	}
 
