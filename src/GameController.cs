@@ -1362,7 +1362,7 @@ public class GameController
 
 		GameData.saveAllData ();
 
-		PlayerPrefs1.SetInt ("GoldBag", 1);//金包购买标识 1表示已购买 0表示未购买
+		PlayerPrefs.SetInt ("GoldBag", 1);//金包购买标识 1表示已购买 0表示未购买
 
 		//切换到新装备
 		P_CarSwitcher.Instance.SwitchToSpecCar (GameData.currentCarType);
@@ -1389,7 +1389,7 @@ public class GameController
 		}
 
 		GameData.saveAllData ();
-		PlayerPrefs1.SetInt ("UPCAR", 1);//升级车 1表示已购买 0表示未购买
+		PlayerPrefs.SetInt ("UPCAR", 1);//升级车 1表示已购买 0表示未购买
 		UIStore.instance.updatePropBtn ();
 	}
 		
@@ -1400,14 +1400,14 @@ public class GameController
 	{
 		UpgradeAllGunMaxLv ();
 		UpgradeAllRocketMaxLv ();
-		PlayerPrefs1.SetInt ("UPWEAPON", 1);//枪炮升级
+		PlayerPrefs.SetInt ("UPWEAPON", 1);//枪炮升级
 		UIStore.instance.updatePropBtn ();
 	}
 
 	public static void UpgradeAllRocketMaxAmounts()//炮弹数量
 	{
-		PlayerPrefs1.SetInt ("RocketAmount", 1);//炮弹数量加成 1表示已购买 0表示未购买
-		PlayerPrefs1.SetInt ("BULLETENDLESS", 1);//炮弹无限加成
+		PlayerPrefs.SetInt ("RocketAmount", 1);//炮弹数量加成 1表示已购买 0表示未购买
+		PlayerPrefs.SetInt ("BULLETENDLESS", 1);//炮弹无限加成
 		UIStore.instance.updatePropBtn ();
 	}
 

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The saved state of the game. init loads it, saveAllData saves it and resetData restores the
-/// first-start values; each value is kept through PlayerPrefs1 under its own key.
+/// first-start values; each value is kept through PlayerPrefs under its own key.
 /// </summary>
 public class GameData
 {
@@ -139,10 +139,10 @@ public class GameData
 	{
 		if (save)
 		{
-			PlayerPrefs1.SetInt(key, value);
+			PlayerPrefs.SetInt(key, value);
 			return value;
 		}
-		return PlayerPrefs1.GetInt(key, value);
+		return PlayerPrefs.GetInt(key, value);
 	}
 
 	private static bool sync(string key, bool value, bool save)

@@ -199,7 +199,7 @@ public class UIStore : UIBase {
     public void updatePropBtn()
     {
 
-		if(PlayerPrefs1.GetInt("UPWEAPON",0) == 1)
+		if(PlayerPrefs.GetInt("UPWEAPON",0) == 1)
 		{
 			uiGetter.btupweapon.GetComponent<BoxCollider>().enabled = false;
 			uiGetter.btupweapon.GetComponent<UISprite>().spriteName = "btn.chup2";
@@ -210,7 +210,7 @@ public class UIStore : UIBase {
 			uiGetter.cash1.SetActive(false);
 		}
 
-        if (PlayerPrefs1.GetInt("UPCAR", 0) == 1)
+        if (PlayerPrefs.GetInt("UPCAR", 0) == 1)
         {
 			uiGetter.btupcar.GetComponent<BoxCollider>().enabled = false;
 			uiGetter.btupcar.GetComponent<UISprite>().spriteName = "btn.chup2";
@@ -221,7 +221,7 @@ public class UIStore : UIBase {
 			uiGetter.cash2.SetActive (false);
         }
 
-        if (PlayerPrefs1.GetInt("BULLETENDLESS", 0) == 1)
+        if (PlayerPrefs.GetInt("BULLETENDLESS", 0) == 1)
         {
             uiGetter.btbulletendless.GetComponent<BoxCollider>().enabled = false;
             uiGetter.btbulletendless.GetComponent<UISprite>().spriteName = "btn.chup2";

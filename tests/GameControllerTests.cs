@@ -105,15 +105,15 @@ public class GameControllerTests
 		GameController.onSuccessBuyMoney(6);
 		Assert.Equal(GameController.MAX_LV_ITEM, GameData.carLevelList[4, 2]);
 		Assert.Equal(0, GameData.carLevelList[4, 3]);
-		Assert.Equal(1, PlayerPrefs1.GetInt("UPCAR", 0));
+		Assert.Equal(1, PlayerPrefs.GetInt("UPCAR", 0));
 		Assert.False(Host.Tap("btupcar"));
 		GameController.onSuccessBuyMoney(7);
 		Assert.Equal(GameController.MAX_LV_ITEM, GameData.gunLevelList[3, 7]);
 		Assert.Equal(GameController.MAX_LV_ITEM, GameData.rocketLevelList[4, 0]);
-		Assert.Equal(1, PlayerPrefs1.GetInt("UPWEAPON", 0));
+		Assert.Equal(1, PlayerPrefs.GetInt("UPWEAPON", 0));
 		GameController.onSuccessBuyMoney(8);
-		Assert.Equal(1, PlayerPrefs1.GetInt("RocketAmount", 0));
-		Assert.Equal(1, PlayerPrefs1.GetInt("BULLETENDLESS", 0));
+		Assert.Equal(1, PlayerPrefs.GetInt("RocketAmount", 0));
+		Assert.Equal(1, PlayerPrefs.GetInt("BULLETENDLESS", 0));
 		Assert.Equal("Bought", UIStore.instance.uiGetter.bultext.text);
 		Assert.Equal(0, GameData.money);
 	}

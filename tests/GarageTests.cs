@@ -86,9 +86,9 @@ public class GarageTests
 		GameController.GoldGift();
 		Assert.True(GameData.boughtCarList[4] && GameData.boughtGunList[4] && GameData.boughtRocketList[4]);
 		Assert.Equal(4, GameData.currentRocketType);
-		Assert.Equal(300000, PlayerPrefs1.GetInt("money", 0));
-		Assert.Equal(10, PlayerPrefs1.GetInt("handGrenades", 0));
-		Assert.Equal(1, PlayerPrefs1.GetInt("GoldBag", 0));
+		Assert.Equal(300000, PlayerPrefs.GetInt("money", 0));
+		Assert.Equal(10, PlayerPrefs.GetInt("handGrenades", 0));
+		Assert.Equal(1, PlayerPrefs.GetInt("GoldBag", 0));
 		Assert.True(P_CarSwitcher.Instance.cars[4].activeSelf);
 		Assert.False(P_CarSwitcher.Instance.cars[0].activeSelf);
 		Assert.True(P_WeaponSwitcher.Instance.weapons[4].activeSelf);

@@ -158,7 +158,7 @@ public class MenuTests
 		Assert.Equal(121000, GameData.money);
 		Assert.Equal("121000", g.txtMoney.text);
 		Assert.Equal("121000", UIHead.instance.uiGetter.txtMoney.text);
-		Assert.Equal(121000, PlayerPrefs1.GetInt("money", 0));
+		Assert.Equal(121000, PlayerPrefs.GetInt("money", 0));
 		Assert.Equal("get_money", AudioController.instance.soundSource.clip.name);
 		Host.Key(KeyCode.Escape);
 		Assert.Same(UIMainMenu.instance, Game.Current);
@@ -211,7 +211,7 @@ public class MenuTests
 		Assert.False(g.ojHighwayCtrl.activeSelf || g.silderSensitivity.activeSelf);
 		Game.Tap("btMusic");
 		Game.Tap("btExit");
-		Assert.Equal(0, PlayerPrefs1.GetInt("isMusicOn", 1));
+		Assert.Equal(0, PlayerPrefs.GetInt("isMusicOn", 1));
 	}
 
 	[Fact]
@@ -225,7 +225,7 @@ public class MenuTests
 		Assert.Equal("Not yet", g.collecttext[0].text);
 		Game.Tap("btClaim");
 		Assert.Equal(3000, GameData.money);
-		Assert.Equal(3000, PlayerPrefs1.GetInt("money", 0));
+		Assert.Equal(3000, PlayerPrefs.GetInt("money", 0));
 		Assert.Same(UIMainMenu.instance, Game.Current);
 		Assert.InRange(Platform.instance.nextBonusDate, DateTime.Now.AddHours(23), DateTime.Now.AddHours(25));
 		Assert.False(Host.Tap("btDailyBonus"));

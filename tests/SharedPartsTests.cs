@@ -21,7 +21,7 @@ public class SharedPartsTests
 		Game.Tap("btRate");
 		Assert.Same(UIMainMenu.instance, Game.Current);
 		Assert.All(GameData.hasMissionRateList, rated => Assert.True(rated));
-		Assert.Equal(1, PlayerPrefs1.GetInt("hasMissionRateList4", 0));
+		Assert.Equal(1, PlayerPrefs.GetInt("hasMissionRateList4", 0));
 		Assert.Equal("rating", RiseSdk.Instance.openedPage);
 	}
 
