@@ -531,15 +531,12 @@ public class GameController
 
 		// Reassigns the same values as the field initializers above. Both places must be kept in
 		// step.
-		int[,] array = new int[,] { { 180000, 180000, 180000 } };
-		GameController.limitedTimeOfferItemPriceList_Old = array;
+		GameController.limitedTimeOfferItemPriceList_Old = new int[,] { { 180000, 180000, 180000 } };
 
-		int[,] array2 = new int[,] { { 108000, 108000, 108000 } };
-		GameController.limitedTimeOfferItemPriceList = array2;
+		GameController.limitedTimeOfferItemPriceList = new int[,] { { 108000, 108000, 108000 } };
 
 
-		int[,] array3 = new int[,] { { 45, 50, 75 } };
-		GameController.limitedTimeOfferItemCountList = array3;
+		GameController.limitedTimeOfferItemCountList = new int[,] { { 45, 50, 75 } };
 
 		//【汽车名字】
 		GameController.carNameList = new string[]
@@ -1520,8 +1517,8 @@ public class GameController
 
 	public static CarProperty getCarPorperty(int carIndex)
 	{
-		int[] array = MathHelper.get2DArrayLine<int>(GameData.carLevelList, carIndex);//通过传入值得到数据的一行
-		return PropertyData.getAllCarProperty(carIndex, array);//对整一行的等级进行集中整合为一个数据
+		//通过传入值得到数据的一行，对整一行的等级进行集中整合为一个数据
+		return PropertyData.getAllCarProperty(carIndex, MathHelper.get2DArrayLine<int>(GameData.carLevelList, carIndex));
 	}
 
 	public static int getChapterIndex()
@@ -1531,20 +1528,17 @@ public class GameController
 
 	public static CarProperty getCurrentCarProperty()
 	{
-		int[] array = MathHelper.get2DArrayLine<int>(GameData.carLevelList, GameData.currentCarType);
-		return PropertyData.getAllCarProperty(GameData.currentCarType, array);
+		return PropertyData.getAllCarProperty(GameData.currentCarType, MathHelper.get2DArrayLine<int>(GameData.carLevelList, GameData.currentCarType));
 	}
 
 	public static WeaponProperty getCurrentGunProperty()
 	{
-		int[] array = MathHelper.get2DArrayLine<int>(GameData.gunLevelList, GameData.currentGunType);
-		return PropertyData.getAllGunProperty(GameData.currentGunType, array);
+		return PropertyData.getAllGunProperty(GameData.currentGunType, MathHelper.get2DArrayLine<int>(GameData.gunLevelList, GameData.currentGunType));
 	}
 
 	public static WeaponProperty getCurrentRocketProperty()
 	{
-		int[] array = MathHelper.get2DArrayLine<int>(GameData.rocketLevelList, GameData.currentRocketType);
-		return PropertyData.getAllRocketProperty(GameData.currentRocketType, array);
+		return PropertyData.getAllRocketProperty(GameData.currentRocketType, MathHelper.get2DArrayLine<int>(GameData.rocketLevelList, GameData.currentRocketType));
 	}
 
 	/// <summary>
@@ -1554,22 +1548,21 @@ public class GameController
 	/// </summary>
 	public static int getGunnerLevelIndex()
 	{
-		int num = 0;
+		int count = 0;
 		// The loop is inclusive of missionIndex, so the index must be below 80 or this throws.
 		for (int i = 0; i <= missionIndex; i++)
 		{
 			if (GameController.chapterMissionData[i] < 4)
 			{
-				num++;
+				count++;
 			}
 		}
-		return num - 1;
+		return count - 1;
 	}
 
 	public static WeaponProperty getGunProperty(int gunIndex)
 	{
-		int[] array = MathHelper.get2DArrayLine<int>(GameData.gunLevelList, gunIndex);
-		return PropertyData.getAllGunProperty(gunIndex, array);
+		return PropertyData.getAllGunProperty(gunIndex, MathHelper.get2DArrayLine<int>(GameData.gunLevelList, gunIndex));
 	}
 
 	/// <summary>
@@ -1577,15 +1570,15 @@ public class GameController
 	/// </summary>
 	public static int getHighwayLevelIndex()
 	{
-		int num = 0;
+		int count = 0;
 		for (int i = 0; i <= missionIndex; i++)
 		{
 			if (GameController.chapterMissionData[i] >= 4)
 			{
-				num++;
+				count++;
 			}
 		}
-		return num - 1;
+		return count - 1;
 	}
 
 	public static int getMissionStar(int _missionIndex)
@@ -1595,14 +1588,12 @@ public class GameController
 
 	public static WeaponProperty getRocketProperty(GreatWeaponType type)
 	{
-		int[] array = MathHelper.get2DArrayLine<int>(GameData.rocketLevelList, (int)type);
-		return PropertyData.getAllRocketProperty((int)type, array);
+		return PropertyData.getAllRocketProperty((int)type, MathHelper.get2DArrayLine<int>(GameData.rocketLevelList, (int)type));
 	}
 
 	public static WeaponProperty getRocketProperty(int rocketIndex)
 	{
-		int[] array = MathHelper.get2DArrayLine<int>(GameData.rocketLevelList, rocketIndex);
-		return PropertyData.getAllRocketProperty(rocketIndex, array);
+		return PropertyData.getAllRocketProperty(rocketIndex, MathHelper.get2DArrayLine<int>(GameData.rocketLevelList, rocketIndex));
 	}
 
 	/// <summary>
@@ -1730,15 +1721,15 @@ public class GameController
 			// Values 0..3 in chapterMissionData are gunner layouts and map to scenes 4..7. Values
 			// 4..7 are highway layouts and map to scene 3 with H_SceneIndex 0..3. For example, 6
 			// gives H_SceneIndex 2 on SCENE_HIGH_WAY.
-			int num = GameController.chapterMissionData[GameController.missionIndex];//全局通关记录0,4,1,6，0
-			if (num >= SCENE_GUNNER_START)//公路场景
+			int layout = GameController.chapterMissionData[GameController.missionIndex];//全局通关记录0,4,1,6，0
+			if (layout >= SCENE_GUNNER_START)//公路场景
 			{
-				GameController.H_SceneIndex = num - SCENE_GUNNER_START;
+				GameController.H_SceneIndex = layout - SCENE_GUNNER_START;
 				GameController.nextLevel = SCENE_HIGH_WAY;
 			}
 			else//枪手场景
 			{
-				GameController.G_SceneIndex = num;
+				GameController.G_SceneIndex = layout;
 				GameController.nextLevel = SCENE_GUNNER_START + GameController.G_SceneIndex;
 			}
 		}
@@ -1797,16 +1788,16 @@ public class GameController
 			return;
 		}
 //金币根据索引添加
-		int num = Platform.COINS_ADD[index];
+		int coins = Platform.COINS_ADD[index];
 		// If a listener is registered, it takes over adding and saving the coins. Otherwise the
 		// coins are added and saved here.
 		if (GameController.onBuyMoney != null)
 		{
-			GameController.onBuyMoney(num);//自己玩家的更新
+			GameController.onBuyMoney(coins);//自己玩家的更新
 		}
 		else
 		{
-			GameData.money += num;
+			GameData.money += coins;
 			GameData.saveAllData();
 		}
 	}
@@ -1836,7 +1827,6 @@ public class GameController
 		}
 		else if (currentUnlockMission % GameController.CHAPTER_MISSION_AMOUNTS == 0)
 		{
-			int num = currentUnlockMission / GameController.CHAPTER_MISSION_AMOUNTS;
 			GameController.endGameUnlockHint = Localization.Get("text_aa") + Localization.Get("text_bb");
 		}
 	}
