@@ -1552,7 +1552,7 @@ public class GameController
 		// The loop is inclusive of missionIndex, so the index must be below 80 or this throws.
 		for (int i = 0; i <= missionIndex; i++)
 		{
-			if (GameController.chapterMissionData[i] < 4)
+			if (GameController.chapterMissionData[i] < SCENE_GUNNER_START)
 			{
 				count++;
 			}
@@ -1573,7 +1573,7 @@ public class GameController
 		int count = 0;
 		for (int i = 0; i <= missionIndex; i++)
 		{
-			if (GameController.chapterMissionData[i] >= 4)
+			if (GameController.chapterMissionData[i] >= SCENE_GUNNER_START)
 			{
 				count++;
 			}
@@ -1675,12 +1675,12 @@ public class GameController
 
 	public static bool isMissionGunner(int mission)
 	{
-		return GameController.chapterMissionData[mission] < 4;
+		return GameController.chapterMissionData[mission] < SCENE_GUNNER_START;
 	}
 //小推车
 	public static bool isRocketCarportUnlocked()
 	{
-		return GameData.unlockedMission >= 2;//外面已解锁关卡标志符
+		return GameData.unlockedMission >= RocketCarportUnlockedMission;//外面已解锁关卡标志符
 	}
  //进入车库场景
 	public static void loadCarportScene()

@@ -112,8 +112,8 @@ public class UIChapter : UIBase
 					// missions per chapter. Example: i = 20 looks up
 					// chapterUnlockNeedStarCount[2]. Missions that are already played are never
 					// blocked.
-					if(i == GameController.getUnlockedMission() && i % 10 ==0){
-						int chapter = (i / 10);
+					if(i == GameController.getUnlockedMission() && i % GameController.CHAPTER_MISSION_AMOUNTS ==0){
+						int chapter = (i / GameController.CHAPTER_MISSION_AMOUNTS);
 						int needCount = GameController.chapterUnlockNeedStarCount[chapter];
 						// starCount is the value cached by refreshStarCount during show, so it
 						// reflects the totals from when the screen opened.

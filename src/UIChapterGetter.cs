@@ -33,7 +33,7 @@ public class UIChapterGetter : MonoBehaviour
 	public void init(){
 		// chapterOne is cloned into 8 pages, each 1280 units to the right of the last. That
 		// spacing must match UIChapterList's step.
-		holders = new UIChapterItemsHolder[8];
+		holders = new UIChapterItemsHolder[GameController.CHAPTER_AMOUNTS];
 		holders[0] = chapterOne;
 		for(int i=1;i<holders.Length;i++){
 			GameObject obj = GameObject.Instantiate(chapterOne.gameObject) as GameObject;
@@ -46,7 +46,7 @@ public class UIChapterGetter : MonoBehaviour
 		// The original is renamed after cloning, so the copies keep the unsuffixed base name plus
 		// 2 to 8.
 		chapterOne.name = chapterOne.name+1;
-		commingSoon.localPosition = new Vector3(1280f*8f, 0f, 0f);
+		commingSoon.localPosition = new Vector3(1280f*GameController.CHAPTER_AMOUNTS, 0f, 0f);
 		
 		// Every holder is a clone of chapterOne and has the same item count. Example: 10 items
 		// each gives 80 slots, indexed page * 10 + slot.
